@@ -1,0 +1,7 @@
+namespace VALNOTEC.BELROTIX.CommandLineUtils.Abstractions
+{
+    public interface ICommand
+    {
+        CommandResult Run(ICommandContext context);
+    }
+}
