@@ -10,7 +10,7 @@ namespace VALNOTEC.BELROTIX.WebApp.Manager
         private static readonly string JsServerUrl = "window.serverUrl";
         private static readonly string JsTokenUrl = "window.tokenUrl";
         private static readonly string JsSocketUrl = "window.socketUrl";
-        private static readonly string JsSSUrl = "window.securitySocketUrl";
+        private static readonly string JsSecuritySocketUrl = "window.securitySocketUrl";
         private static readonly string JsReportsUrl = "window.reportServerUrl";
 
         private JavascriptConfigManager ConfigFile { get; set; }
@@ -69,11 +69,11 @@ namespace VALNOTEC.BELROTIX.WebApp.Manager
         {
             get
             {
-                return this.ConfigFile.GetSetting(JsSSUrl);
+                return this.ConfigFile.GetSetting(JsSecuritySocketUrl);
             }
             set
             {
-                this.ConfigFile.SetSetting(JsSSUrl, value);
+                this.ConfigFile.SetSetting(JsSecuritySocketUrl, value);
             }
         }
 

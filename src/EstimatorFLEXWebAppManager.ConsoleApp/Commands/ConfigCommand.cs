@@ -11,15 +11,15 @@ namespace VALNOTEC.BELROTIX.WebApp.Manager.ConsoleApp
 
         public CommandResult Run(ICommandContext context)
         {
-            string ServerUrl = context.GetContextData<string>(WebAPIUrlCommandParameter.Name);
-            string TokenUrl = context.GetContextData<string>(AuthUrlCommandParameter.Name);
-            string ReportsUrl = context.GetContextData<string>(ReportsServerUrlCommandParameter.Name);
+            string serverUrl = context.GetContextData<string>(WebAPIUrlCommandParameter.Name);
+            string tokenUrl = context.GetContextData<string>(AuthUrlCommandParameter.Name);
+            string reportsUrl = context.GetContextData<string>(ReportsServerUrlCommandParameter.Name);
 
             try
             {
                 var manager = new ConfigManager();
 
-                manager.Update(ServerUrl, TokenUrl, ReportsUrl);                
+                manager.Update(serverUrl, tokenUrl, reportsUrl);                
             }
             catch (Exception e)
             {

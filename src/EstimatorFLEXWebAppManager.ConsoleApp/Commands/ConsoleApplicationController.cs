@@ -97,8 +97,8 @@ namespace VALNOTEC.BELROTIX.WebApp.Manager.ConsoleApp
             app.Name = assembly.GetName().Name;
             app.FullName = "EstimatorFLEX Web Application Manager.";
             app.Description = "This tool allows you to manage EstimatorFLEX Web Application.";
-            var verion = assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version;
-            app.VersionOption("-v|--version", verion).Description = "Shows the version information.";
+            var version = assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version;
+            app.VersionOption("-v|--version", version).Description = "Shows the version information.";
             app.HelpOption("-?|-h|--help").Description = "Shows this help information.";
 
             return app;
@@ -116,9 +116,9 @@ namespace VALNOTEC.BELROTIX.WebApp.Manager.ConsoleApp
 
         public void CreateCommands(CommandLineApplication app)
         {
-            var serviceInfo = ServiceProvider.GetRequiredService<ICommandDescriptorManager>();
+            var descriptorManager = ServiceProvider.GetRequiredService<ICommandDescriptorManager>();
 
-            foreach (var desc in serviceInfo.Items)
+            foreach (var desc in descriptorManager.Items)
             {
                 var cmd = new ConsoleCommand(ServiceProvider, desc);
                 cmd.Configure(app, this);
